@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Threading;
 using System.Windows;
-using System.Windows.Controls;
 using Castle.Core.Logging;
 
 namespace MusicStore.Silverlight.Infrastructure

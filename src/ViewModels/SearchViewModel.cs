@@ -1,10 +1,8 @@
 using System.Runtime.CompilerServices;
 using Castle.Core.Logging;
 using MusicStore.Silverlight.Infrastructure;
-using MusicStore.Silverlight.LogService;
 using MusicStore.Silverlight.MusicStoreService;
 using MusicStore.Silverlight.Views;
-using MusicStore.Silverlight.RelayCommands;
 using System.Collections.ObjectModel;
 using System.Windows.Data;
 using MusicStore.Silverlight.Helpers;
