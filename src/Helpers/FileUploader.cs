@@ -12,7 +12,7 @@ namespace MusicStore.Silverlight.Helpers
     /// </summary>
     public static void UploadFile(int imageId, Stream data, Action callback)
     {
-      UriBuilder ub = new UriBuilder("http://localhost.:50671/filereceiver.ashx");
+      UriBuilder ub = new UriBuilder("http://localhost:50671/filereceiver.ashx");
       ub.Query = string.Format("id={0}", imageId);
 
       WebClient wc = new WebClient();
