@@ -1,0 +1,12 @@
+using System.Windows.Controls;
+
+namespace MusicStore.Silverlight.Views
+{
+  public partial class About : Page
+  {
+    public About()
+    {
+      InitializeComponent();
+    }
+  }
+}
