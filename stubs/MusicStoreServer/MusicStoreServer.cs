@@ -73,6 +73,7 @@ namespace MusicStore.Server
         {
             var path = request.Url.AbsolutePath;
             var preview = Regex.Match(path, @"^/previews/(\d+)\.jpg$");
+            var jpeg = preview.Success ? service.GetPreview(int.Parse(preview.Groups[1].Value)) : null;
             int id;
 
             if (path == "/filereceiver.ashx" && request.HttpMethod == "POST" && int.TryParse(request.QueryString["id"], out id))
@@ -81,9 +82,9 @@ namespace MusicStore.Server
                 request.InputStream.CopyTo(body);
                 response.StatusCode = service.SetPreview(id, body.ToArray()) ? 200 : 404;
             }
-            else if (preview.Success && service.GetPreview(int.Parse(preview.Groups[1].Value)) != null)
+            else if (jpeg != null)
             {
-                Write(response, "image/jpeg", service.GetPreview(int.Parse(preview.Groups[1].Value)));
+                Write(response, "image/jpeg", jpeg);
             }
             else if (path == "/clientaccesspolicy.xml")
             {
