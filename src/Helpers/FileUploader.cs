@@ -8,7 +8,7 @@ namespace MusicStore.Silverlight.Helpers
 	{
     /// <summary>
     /// Both the request stream and data are closed before the callback, so callers must not reuse
-    /// data.
+    /// data. The callback runs even when the upload fails; the error is rethrown after it.
     /// </summary>
     public static void UploadFile(int imageId, Stream data, Action callback)
     {
@@ -19,10 +19,16 @@ namespace MusicStore.Silverlight.Helpers
 
       wc.OpenWriteCompleted += (o, e) =>
                                  {
-                                   PushData(data, e.Result);
-                                   e.Result.Close();
-                                   data.Close();
-                                   callback();
+                                   try
+                                   {
+                                     PushData(data, e.Result);
+                                   }
+                                   finally
+                                   {
+                                     if (e.Error == null) e.Result.Close();
+                                     data.Close();
+                                     callback();
+                                   }
                                  };
       wc.OpenWriteAsync(ub.Uri);
     }

@@ -225,8 +225,8 @@ public class AlbumViewModel : ViewModel, IAlbumViewModel
 
     Logger.Info("VM - Uploading Preview");
 
-    // The preview URI is fetched only after the file has been written. If that fetch fails, Image
-    // keeps its old value.
+    // The preview URI is fetched once the upload has ended, failed or not. If that fetch fails,
+    // Image keeps its old value.
     FileUploader.UploadFile(Album.Id, filestream, () =>
     {
       var serviceClient = ServiceHelper.GetServiceClient();

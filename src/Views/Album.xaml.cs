@@ -53,10 +53,10 @@ namespace MusicStore.Silverlight.Views
             this.TextAuthor.Populating += this.TextAuthor_Populating;
             this.TextLabel.Populating += this.TextLabel_Populating;
             
-            // albumId stays 0 when there is no query string or "id" is null. A non-numeric id
+            // albumId stays 0 when there is no "id" parameter or it is null. A non-numeric id
             // makes Convert.ToInt32 throw.
             int albumId = 0;
-            if (this.NavigationContext.QueryString.Count > 0)
+            if (this.NavigationContext.QueryString.ContainsKey("id"))
             {
                 var id = this.NavigationContext.QueryString["id"];
                 if (id != null)
@@ -94,7 +94,7 @@ namespace MusicStore.Silverlight.Views
         /// <summary>
         /// Cancelling tells the box to wait for items instead of populating itself. The remote list
         /// is fetched asynchronously for the text at call time, and PopulateComplete signals that
-        /// ItemsSource is ready. A new proxy is created on every populate.
+        /// ItemsSource is ready, or that the call failed. A new proxy is created on every populate.
         /// </summary>
         private static void TextLabel_Populating(object sender, PopulatingEventArgs e)
         {
@@ -110,9 +110,9 @@ namespace MusicStore.Silverlight.Views
                                                           var list =
                                                               result.Select(o => o.Name).ToList();
                                                           autoComplete.ItemsSource = list;
-
-                                                          autoComplete.PopulateComplete();
                                                       }
+
+                                                      autoComplete.PopulateComplete();
                                                   };
             proxy.GetLabelsFilterAsync(autoComplete.Text);
         }
@@ -135,9 +135,9 @@ namespace MusicStore.Silverlight.Views
                                                            var list =
                                                                result.Select(o => o.Name).ToList();
                                                            autoComplete.ItemsSource = list;
-
-                                                           autoComplete.PopulateComplete();
                                                        }
+
+                                                       autoComplete.PopulateComplete();
                                                    };
             proxy.GetAuthorsFilterAsync(autoComplete.Text);
         }

@@ -49,7 +49,7 @@ namespace MusicStore.Silverlight.Views
       // Set on Loaded because ViewModel is assigned only after this() has run.
       this.DataContext = ViewModel;
       // A "q" query parameter runs that search as soon as the page loads.
-      if (this.NavigationContext.QueryString.Count > 0)
+      if (this.NavigationContext.QueryString.ContainsKey("q"))
       {
         object criteria = this.NavigationContext.QueryString["q"];
         if (criteria != null) ViewModel.PerformSearch(criteria.ToString());
